@@ -66,9 +66,9 @@ namespace SilverlightFlipNavigation
             try
             {
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
-                // Double quotes become single quotes and CRLF becomes a literal \n so the message
-                // fits inside the double-quoted script string below.
-                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");
+                // Double quotes become single quotes and line breaks become a literal \n so the
+                // message fits inside the double-quoted script string below.
+                errorMsg = errorMsg.Replace('"', '\'').Replace(Environment.NewLine, @"\n");
 
                 // The script throws in the host page, so the error shows up as a browser script
                 // error instead of ending the app.
